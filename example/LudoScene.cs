@@ -24,9 +24,10 @@ public class LudoScene
     public readonly Dictionary<string, GameObject[]> paths = new Dictionary<string, GameObject[]>();
     public readonly Dictionary<string, GameObject[]> colourPieces = new Dictionary<string, GameObject[]>();
 
-    public GameObject MenuPanel, VsCompPanel, LocalMultiPlayer, QuitPanel, board;
+    public GameObject MenuPanel, VsCompPanel, LocalMultiPlayer, QuitPanel, WinPanel, board;
     public GameObject VsCompDice, VsCompPiece, LocalMultiPlayerDice, LocalMultiPlayerPiece;
     public AudioSource bgMusic;
+    Animator turnIndicator;
 
     public static Vector3[] Track()
     {
@@ -168,7 +169,7 @@ public class LudoScene
         VsCompPanel = Panel("VsCompPanel", canvas);
         LocalMultiPlayer = Panel("LocalMultiPlayer", canvas);
         QuitPanel = Panel("QuitPanel", canvas);
-        GameObject WinPanel = Panel("WinPanel", canvas);
+        WinPanel = Panel("WinPanel", canvas);
 
         Attach<Admanager>(manager);
 
@@ -239,6 +240,24 @@ public class LudoScene
         Vector3[] atHomeC = { GlobalValue.atHomeC1, GlobalValue.atHomeC2, GlobalValue.atHomeC3, GlobalValue.atHomeC4 };
         GameObject[] VsPieces(string side, string colourName, Vector3[] homes) =>
             Enumerable.Range(0, 4).Select(i => Piece(side + "_" + colourName + (i + 1), side == "player" ? "p" + (i + 1) : "c" + (i + 1), homes[i], VsCompPiece, false)).ToArray();
+
+        GameObject PlayerArrow = Obj("PlayerArrow", VsCompDice, false);
+        Sprite[] faces = Enumerable.Range(1, 6).Select(i => Blank("dice" + i)).ToArray();
+        DiceVsComp vsDice = Attach<DiceVsComp>(VsCompDice);
+        vsDice.diceImg1 = faces[0];
+        vsDice.diceImg2 = faces[1];
+        vsDice.diceImg3 = faces[2];
+        vsDice.diceImg4 = faces[3];
+        vsDice.diceImg5 = faces[4];
+        vsDice.diceImg6 = faces[5];
+        vsDice.dice = Button("DiceVsComp.DiceBtn", null, dice);
+        vsDice.DiceAnimation = Engine.Prefab("DiceAnimation", "dice(cloneComp)");
+        vsDice.VsCompPanel = VsCompPanel;
+        vsDice.PlayerArrow = PlayerArrow;
+        vsDice.dice_audio = diceSound;
+        GameObject indicator = Obj("TurnIndicator", VsCompDice);
+        turnIndicator = indicator.AddComponent<Animator>();
+        Attach<AnimationManager>(indicator);
 
         PlayerMove player = Attach<PlayerMove>(VsCompPiece);
         player.dice = dice;
@@ -369,7 +388,6 @@ public class LudoScene
 
         // Local multiplayer: board, dice, names, pieces (colour order blue, red, green, yellow)
         string[] order = { "B", "R", "G", "Y" };
-        Sprite[] faces = Enumerable.Range(1, 6).Select(i => Blank("dice" + i)).ToArray();
         GameObject[] groups = order.Select(c => Obj(c == "B" ? "Blue" : c == "R" ? "Red" : c == "G" ? "Green" : "Yellow", LocalMultiPlayerPiece, false)).ToArray();
         GameObject[] colourDice = order.Select(c => Button("DiceMultiPlayer.DiceBtn" + c, null, ImageOn("dice" + c, LocalMultiPlayerDice, faces[5], false))).ToArray();
         GameObject[] arrows = { Obj("LeftB", LocalMultiPlayerDice, false), Obj("RightR", LocalMultiPlayerDice, false), Obj("RightG", LocalMultiPlayerDice, false), Obj("LeftY", LocalMultiPlayerDice, false) };
@@ -455,7 +473,7 @@ public class LudoScene
         quit.RightR = arrows[1];
         quit.RightG = arrows[2];
         quit.leftY = arrows[3];
-        quit.PlayerArrow = Obj("PlayerArrow", VsCompDice, false);
+        quit.PlayerArrow = PlayerArrow;
         quit.Blue = groups[0];
         quit.Red = groups[1];
         quit.Green = groups[2];
@@ -528,6 +546,7 @@ public class LudoScene
             if (GlobalValue.PlayerTurn) parts.Add("you move");
             if (GlobalValue.dicePlay4Player && !GlobalValue.stop) parts.Add("you roll");
             if (GlobalValue.stop || GlobalValue.ComputerTurn) parts.Add("computer");
+            parts.Add(turnIndicator.GetBool("piece1") ? "indicator on you" : turnIndicator.GetBool("piece2") ? "indicator on computer" : "no indicator");
         }
         if (LocalMultiPlayerDice.activeInHierarchy)
         {

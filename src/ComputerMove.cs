@@ -219,13 +219,14 @@ public class ComputerMove : MonoBehaviour
 
     /// <summary>
     /// Update starts this every frame, but it acts only when it is the computer's turn and no move
-    /// has been chosen yet. Tokens are drawn above the human's and out tokens are enlarged for 0.5
-    /// s before the choice is made.
+    /// has been chosen yet; it takes the turn once by clearing ComputerTurn. Tokens are drawn above
+    /// the human's and out tokens are enlarged for 0.5 s before the choice is made.
     /// </summary>
     IEnumerator startTurn()
     {
         if (GlobalValue.ComputerTurn && !GlobalValue.moveStop)
         {
+            GlobalValue.ComputerTurn = false;
             GlobalValue.C1.GetComponent<SpriteRenderer>().sortingOrder = 1;
             GlobalValue.C2.GetComponent<SpriteRenderer>().sortingOrder = 1;
             GlobalValue.C3.GetComponent<SpriteRenderer>().sortingOrder = 1;
@@ -909,10 +910,6 @@ public class ComputerMove : MonoBehaviour
                     {
                         diff4 = d + 39;
                     }
-                    else
-                    {
-                        MoveC4();
-                    }
 
                     if (diff2 == GlobalValue.noP1 && !GlobalValue.centerHomeP1 || diff2 == GlobalValue.noP2 && !GlobalValue.centerHomeP2 || diff2 == GlobalValue.noP3 && !GlobalValue.centerHomeP3 || diff2 == GlobalValue.noP4 && !GlobalValue.centerHomeP4)
                     {
@@ -1555,10 +1552,6 @@ public class ComputerMove : MonoBehaviour
             {
                 GlobalValue.noC1 += GlobalValue.diceNo;
                 StartCoroutine(StepByStepC1());
-                // OutC1 runs at once, while StepByStepC1 has only placed the first step. The
-                // position comparison therefore sees the square reached after one step, not the
-                // final one. OutAndCheck repeats the capture check after the full walk.
-                OutC1();
                 GlobalValue.moveStop = true;
             }
             else if (GlobalValue.noC1 > 50 && GlobalValue.diceNo <= 56 - GlobalValue.noC1)
@@ -1597,7 +1590,6 @@ public class ComputerMove : MonoBehaviour
             {
                 GlobalValue.noC2 += GlobalValue.diceNo;
                 StartCoroutine(StepByStepC2());
-                OutC2();
                 GlobalValue.moveStop = true;
             }
             else if (GlobalValue.noC2 > 50 && GlobalValue.diceNo <= 56 - GlobalValue.noC2)
@@ -1638,7 +1630,6 @@ public class ComputerMove : MonoBehaviour
             {
                 GlobalValue.noC3 += GlobalValue.diceNo;
                 StartCoroutine(StepByStepC3());
-                OutC3();
                 GlobalValue.moveStop = true;
             }
             else if (GlobalValue.noC3 > 50 && GlobalValue.diceNo <= 56 - GlobalValue.noC3)
@@ -1677,7 +1668,6 @@ public class ComputerMove : MonoBehaviour
             {
                 GlobalValue.noC4 += GlobalValue.diceNo;
                 StartCoroutine(StepByStepC4());
-                OutC4();
                 GlobalValue.moveStop = true;
             }
             else if (GlobalValue.noC4 > 50 && GlobalValue.diceNo <= 56 - GlobalValue.noC4)
@@ -1719,7 +1709,8 @@ public class ComputerMove : MonoBehaviour
     }
 
     /// <summary>
-    /// Moves C1 by the roll if it fits. Otherwise the move is handed to another token that is out.
+    /// Moves C1 by the roll if it fits. Otherwise the move is handed to another token that is out
+    /// and can use the roll.
     /// </summary>
     void MoveC1()
     {
@@ -1742,15 +1733,15 @@ public class ComputerMove : MonoBehaviour
             GlobalValue.moveStop = true;
         }
 
-        else if (GlobalValue.outhomec2 == true)
+        else if (GlobalValue.outhomec2 == true && GlobalValue.noC2 + GlobalValue.diceNo <= 56)
         {
             MoveC2();
         }
-        else if (GlobalValue.outhomec3 == true)
+        else if (GlobalValue.outhomec3 == true && GlobalValue.noC3 + GlobalValue.diceNo <= 56)
         {
             MoveC3();
         }
-        else if (GlobalValue.outhomec4 == true)
+        else if (GlobalValue.outhomec4 == true && GlobalValue.noC4 + GlobalValue.diceNo <= 56)
         {
             MoveC4();
         }
@@ -1812,15 +1803,15 @@ public class ComputerMove : MonoBehaviour
             GlobalValue.moveStop = true;
         }
 
-        else if (GlobalValue.outhomec3 == true)
+        else if (GlobalValue.outhomec3 == true && GlobalValue.noC3 + GlobalValue.diceNo <= 56)
         {
             MoveC3();
         }
-        else if (GlobalValue.outhomec4 == true)
+        else if (GlobalValue.outhomec4 == true && GlobalValue.noC4 + GlobalValue.diceNo <= 56)
         {
             MoveC4();
         }
-        else if (GlobalValue.outhomec1 == true)
+        else if (GlobalValue.outhomec1 == true && GlobalValue.noC1 + GlobalValue.diceNo <= 56)
         {
             MoveC1();
         }
@@ -1868,15 +1859,15 @@ public class ComputerMove : MonoBehaviour
             StartCoroutine(waitCenterC3());
             GlobalValue.moveStop = true;
         }
-        else if (GlobalValue.outhomec4 == true)
+        else if (GlobalValue.outhomec4 == true && GlobalValue.noC4 + GlobalValue.diceNo <= 56)
         {
             MoveC4();
         }
-        else if (GlobalValue.outhomec1 == true)
+        else if (GlobalValue.outhomec1 == true && GlobalValue.noC1 + GlobalValue.diceNo <= 56)
         {
             MoveC1();
         }
-        else if (GlobalValue.outhomec2 == true)
+        else if (GlobalValue.outhomec2 == true && GlobalValue.noC2 + GlobalValue.diceNo <= 56)
         {
             MoveC2();
         }
@@ -1906,8 +1897,8 @@ public class ComputerMove : MonoBehaviour
     }
 
     /// <summary>
-    /// Same as MoveC1 for C4. The hand-over order is C1, C2, C3. The turn ends if none of them is
-    /// out.
+    /// Same as MoveC1 for C4. The hand-over order is C1, C2, C3. The turn ends if none of them can
+    /// use the roll.
     /// </summary>
     void MoveC4()
     {
@@ -1925,15 +1916,15 @@ public class ComputerMove : MonoBehaviour
             StartCoroutine(waitCenterC4());
             GlobalValue.moveStop = true;
         }
-        else if (GlobalValue.outhomec1 == true)
+        else if (GlobalValue.outhomec1 == true && GlobalValue.noC1 + GlobalValue.diceNo <= 56)
         {
             MoveC1();
         }
-        else if (GlobalValue.outhomec2 == true)
+        else if (GlobalValue.outhomec2 == true && GlobalValue.noC2 + GlobalValue.diceNo <= 56)
         {
             MoveC2();
         }
-        else if (GlobalValue.outhomec3 == true)
+        else if (GlobalValue.outhomec3 == true && GlobalValue.noC3 + GlobalValue.diceNo <= 56)
         {
             MoveC3();
         }
@@ -1978,6 +1969,9 @@ public class ComputerMove : MonoBehaviour
         yield return new WaitForSeconds(0.5f);
         WinPanel.SetActive(true);
         CongoTxt.text = "You Lost";
+        PlayerPrefs.SetInt("Lose", PlayerPrefs.GetInt("Lose") + 1);
+        win_txt.text = PlayerPrefs.GetInt("Win").ToString();
+        lose_txt.text = PlayerPrefs.GetInt("Lose").ToString();
     }
 
     IEnumerator OutP1()

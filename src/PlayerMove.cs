@@ -348,7 +348,7 @@ public class PlayerMove : MonoBehaviour
                 }
                 else if (GlobalValue.P2.transform.position == GlobalValue.P4.transform.position)
                 {
-                    GlobalValue.P2.transform.localPosition = new Vector3(GlobalValue.P2.transform.position.x - 0.1f,
+                    GlobalValue.P2.transform.localPosition = new Vector3(GlobalValue.P2.transform.position.x,
                         GlobalValue.P2.transform.position.y,
                                                               GlobalValue.P2.transform.position.z);
                     GlobalValue.P4.transform.localPosition = new Vector3(GlobalValue.P4.transform.position.x + 0.2f,
@@ -377,7 +377,7 @@ public class PlayerMove : MonoBehaviour
                         GlobalValue.P4.transform.position.y,
                                                               GlobalValue.P4.transform.position.z);
                 }
-                else if (GlobalValue.P2.transform.position == GlobalValue.P2.transform.position && GlobalValue.P1.transform.position == GlobalValue.P3.transform.position)
+                else if (GlobalValue.P2.transform.position == GlobalValue.P1.transform.position && GlobalValue.P2.transform.position == GlobalValue.P3.transform.position)
                 {
                     GlobalValue.P1.transform.localPosition = new Vector3(GlobalValue.P1.transform.position.x - 0.1f,
                         GlobalValue.P1.transform.position.y,
@@ -655,8 +655,8 @@ public class PlayerMove : MonoBehaviour
                 {
                     if (Input.GetMouseButtonDown(0))
                     {
-                        // A click on a piece still at home moves nothing without a six and sets
-                        // pause instead. moveStop is set in either case.
+                        // A click on a piece that is not out moves nothing without a six: it is
+                        // ignored and the turn stays, as a click on something else is.
                         if (hitDemo.transform.gameObject.tag == "p1" && GlobalValue.outhomep1)
 
                         {
@@ -678,6 +678,7 @@ public class PlayerMove : MonoBehaviour
                         else
                         {
                             GlobalValue.pause = true;
+                            return;
                         }
                         GlobalValue.moveStop = true;
                     }
@@ -1203,8 +1204,9 @@ public class PlayerMove : MonoBehaviour
             }
             else if (!GlobalValue.pause && GlobalValue.moveStop)
             {
-                // The automatic path sets GlobalValue.stop after 0.9 s. With pause true it only
-                // sets dicePlay4Player and starts no timer.
+                // The automatic path sets GlobalValue.stop after 0.9 s, unless a capture or the
+                // centre has set pause by then. With pause true it only sets dicePlay4Player and
+                // starts no timer.
                 StartCoroutine(wait());
             }
             // The turn ends here only once a move was made. Until then PlayerTurn stays true and
@@ -1539,13 +1541,19 @@ public class PlayerMove : MonoBehaviour
         WinPanel.SetActive(true);
         CongoTxt.text = "Congratulation!";
         win.Play();
+        // The results so far: this win is counted with the others.
+        PlayerPrefs.SetInt("Win", PlayerPrefs.GetInt("Win") + 1);
+        win_txt.text = PlayerPrefs.GetInt("Win").ToString();
+        lose_txt.text = PlayerPrefs.GetInt("Lose").ToString();
     }
     IEnumerator wait()
     {
         // 0.9 s is used after an automatic move, against 0.7 s in waitWithoutAutoplay after a
-        // click.
+        // click. A capture or a piece reaching the centre found at 0.7 s has set pause, and the
+        // human keeps the dice.
         yield return new WaitForSeconds(0.9f);
-        GlobalValue.stop = true;
+        if (!GlobalValue.pause)
+            GlobalValue.stop = true;
     }
     IEnumerator waitWithoutAutoplay()
     {

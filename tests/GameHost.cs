@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Text;
 using UnityEngine;
 using Xunit;
 
@@ -37,5 +38,80 @@ public class GameHost
 
     public string Show() => scene.Show();
 
+    /// <summary>
+    /// Seeds Random so that its next draws are these: (min, max, value) each, as Random.Range(min,
+    /// max) gives them, e.g. who starts (1, 3, 1) and a roll (1, 7, 6).
+    /// </summary>
+    public static void NextRandom(params (int min, int max, int value)[] draws)
+    {
+        for (int seed = 0; ; seed++)
+        {
+            System.Random random = new System.Random(seed);
+            if (draws.All(d => random.Next(d.min, d.max) == d.value))
+            {
+                UnityEngine.Random.InitState(seed);
+                return;
+            }
+        }
+    }
+
+    /// <summary>Puts a vs-computer piece (side "P" or "C") on a counter: -1 home, 0 start, 56 centre.</summary>
+    public void Place(string side, int piece, int counter)
+    {
+        Set("no" + side + piece, counter);
+        Set("outhome" + side.ToLower() + piece, counter >= 0 && counter < 56);
+        Set("centerHome" + side + piece, counter == 56);
+        if (side == "P" && counter >= 0)
+            GlobalValue.player1stSix = true;   // a piece out came out on a six
+        GameObject[] points = side == "P" ? scene.paths["Y"] : scene.paths["G"];
+        Vector3 at = counter == -1 ? (Vector3)Get("atHome" + side + piece)
+            : counter == 0 ? (Vector3)Get("startPos" + side) : points[counter - 1].transform.position;
+        ((GameObject)Get(side + piece)).transform.position = at;
+    }
+
+    public static object Get(string field) => typeof(GlobalValue).GetField(field).GetValue(null);
+    public static void Set(string field, object value) => typeof(GlobalValue).GetField(field).SetValue(null, value);
+
     public GameObject Piece(string name) => scene.pieces[name];
+
+    static int Counter(int piece) => (int)typeof(GlobalValue).GetField("noP" + piece).GetValue(null);
+    static bool Out(int piece) => (bool)typeof(GlobalValue).GetField("outhomep" + piece).GetValue(null);
+
+    /// <summary>The piece a player would tap for this roll: one that can move, else any piece out.</summary>
+    public static string ChoosePiece()
+    {
+        for (int p = 1; p <= 4; p++)
+        {
+            if (GlobalValue.diceNo == 6 && Counter(p) == -1)
+                return "P" + p;
+            if (Out(p) && Counter(p) + GlobalValue.diceNo <= 56)
+                return "P" + p;
+        }
+        return Enumerable.Range(1, 4).Where(Out).Select(p => "P" + p).FirstOrDefault();
+    }
+
+    /// <summary>
+    /// Plays the game against the computer as a player would until a result panel opens; returns
+    /// what the game printed. Fails on a stall: a minute with no roll.
+    /// </summary>
+    public string PlayVsComputer(string colour, double seconds = double.MaxValue)
+    {
+        Do("click MenuManager.ClickOnVsComp", "click ColorSelectScript." + colour);
+        StringBuilder printed = new StringBuilder(Do("click ColorSelectScript.play"));
+        double sinceRoll = 0;
+        for (double played = 0; !scene.WinPanel.activeSelf && played < seconds; played += 0.2)
+        {
+            string step = "wait 0.1";
+            if (GlobalValue.dicePlay4Player && GlobalValue.moveStop && !GlobalValue.stop)
+                step = "click DiceVsComp.DiceBtn";
+            else if (GlobalValue.PlayerTurn && !GlobalValue.moveStop && ChoosePiece() != null)
+                step = "tap " + ChoosePiece();
+            string output = Do(step, "wait 0.1");
+            printed.Append(output);
+            sinceRoll = output.Contains("sound: dice") ? 0 : sinceRoll + 0.1;
+            Assert.True(sinceRoll < 60, "stalled:\n" + Show());
+        }
+        printed.Append(Do("wait 1"));
+        return printed.ToString();
+    }
 }

@@ -19,7 +19,7 @@ public class SetupTests
         Assert.Contains("piece C4 (computer_r4) [-1] (2.68, -2.26, 0.00)", shown);
         Assert.DoesNotContain("player_y", shown);
         Assert.Contains("Random No is : ", game.Do("click ColorSelectScript.play"));
-        Assert.InRange(ColorSelectScript.No, 1, 2);
+        Assert.Matches("turn: (you roll|computer)", game.Show());
         Assert.StartsWith("panels: \n", game.Show());
     }
 
