@@ -28,6 +28,9 @@ public class LudoScene
     public GameObject VsCompDice, VsCompPiece, LocalMultiPlayerDice, LocalMultiPlayerPiece;
     public AudioSource bgMusic;
     Animator turnIndicator;
+    WinManager results;
+
+    public bool ResultsShown => results.winPanel_2.activeSelf || results.winPanel_3.activeSelf || results.winPanel_4.activeSelf;
 
     public static Vector3[] Track()
     {
@@ -399,6 +402,20 @@ public class LudoScene
                 Piece(colourName + i, colourName.ToLower() + i, (Vector3)typeof(GlobalValue).GetField("atHome" + colourName + i).GetValue(null), groups[c])).ToArray();
         }
 
+        MultiPlayerMove[] movers = new MultiPlayerMove[4];
+        for (int c = 0; c < 4; c++)
+        {
+            movers[c] = groups[c].AddComponent<MultiPlayerMove>();
+            movers[c].color = c + 1;
+            movers[c].pieces = colourPieces[order[c]];
+            movers[c].points = paths[order[c]];
+            movers[c].players = movers;
+            movers[c].Center_particle = CenterParticle;
+            movers[c].movingAudio = moving;
+            movers[c].player_center = center;
+            movers[c].player_out = outPiece;
+        }
+
         PlayerManager manage = Attach<PlayerManager>(LocalMultiPlayerPiece);
         manage.Player1BText = names[0];
         manage.Player2RText = names[1];
@@ -435,7 +452,7 @@ public class LudoScene
 
         // Results of the local game
         GameObject winPanel_2 = Panel("winPanel_2", canvas), winPanel_3 = Panel("winPanel_3", canvas), winPanel_4 = Panel("winPanel_4", canvas);
-        WinManager results = Attach<WinManager>(LocalMultiPlayerPiece);
+        results = Attach<WinManager>(LocalMultiPlayerPiece);
         results.winPanel_2 = winPanel_2;
         results.winPanel_3 = winPanel_3;
         results.winPanel_4 = winPanel_4;
@@ -556,6 +573,8 @@ public class LudoScene
                 if ((bool)Global(c + "Turn")) parts.Add(c + " moves");
             }
         }
+        foreach (string c in new[] { "blue", "red", "green", "yellow" })
+            if ((int)Global(c + "_win") != 0) parts.Add(c + " place " + Global(c + "_win"));
         return parts.Count == 0 ? "-" : string.Join(", ", parts);
     }
 }

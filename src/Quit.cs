@@ -166,9 +166,8 @@ public class Quit : MonoBehaviour
         GlobalValue.For3Player = false;
         GlobalValue.For4Player = false;
         GlobalValue.checkClick = false;
-
-        GlobalValue.BR_Value = false;
-        GlobalValue.GY_Value = false;
+        GlobalValue.moveStop = true;
+        // BR_Value and GY_Value are kept: the two-player screen still shows that pair as chosen.
 
         GlobalValue.dicePlay4Blue = false;
         GlobalValue.dicePlay4Red = false;
@@ -280,12 +279,16 @@ public class Quit : MonoBehaviour
         GlobalValue.redSelected_name = false;
         GlobalValue.greenSelected_name = false;
         GlobalValue.yellowSelected_name = false;
-        // Win counters return to zero, so results never carry from one match into the next.
+        // Win counters and places return to zero, so results never carry from one match into the
+        // next; the next match's results fire the rocket again.
         GlobalValue.yellow_win = 0;
         GlobalValue.green_win = 0;
         GlobalValue.red_win = 0;
         GlobalValue.blue_win = 0;
-        GlobalValue.stopRocket = false;
+        GlobalValue.Winner1st = false;
+        GlobalValue.Winner2nd = false;
+        GlobalValue.Winner3rd = false;
+        GlobalValue.stopRocket = true;
         GlobalValue.inOutBP_Value = false;
         GlobalValue.inOutGP_Value = false;
         GlobalValue.inOutRP_Value = false;

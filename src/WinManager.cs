@@ -49,6 +49,20 @@ public class WinManager : MonoBehaviour
     }
 
     /// <summary>
+    /// In a 3-player game "name1" to "name3" belong to players 1 to 3, whatever colour each chose:
+    /// the name shown for a colour (1 blue, 2 red, 3 green, 4 yellow) is its player's.
+    /// </summary>
+    string Name3(int color)
+    {
+        for (int p = 1; p <= 3; p++)
+        {
+            if (PlayerPrefs.GetInt("Player" + p + "Color") == color)
+                return PlayerPrefs.GetString("name" + p);
+        }
+        return "";
+    }
+
+    /// <summary>
     /// Runs every frame, so the texts and sprites are written again each frame while the finish
     /// conditions hold; nothing in this method ever hides a panel.
     /// </summary>
@@ -133,26 +147,26 @@ public class WinManager : MonoBehaviour
                 {
                     if (GlobalValue.blue_win == 1)
                     {
-                        win_player_name1_3.text = PlayerPrefs.GetString("name1");
+                        win_player_name1_3.text = Name3(1);
                         pieceImg1_3.GetComponent<Image>().sprite = Blue;
 
 
                     }
                     else if (GlobalValue.blue_win == 2)
                     {
-                        win_player_name2_3.text = PlayerPrefs.GetString("name1");
+                        win_player_name2_3.text = Name3(1);
                         pieceImg2_3.GetComponent<Image>().sprite = Blue;
                     }
                     else if (GlobalValue.blue_win == 3)
                     {
                         // A win value of 3 and any other value, such as 0 for a player who never
                         // finished, both place the colour in the last slot.
-                        lose_player_name_3.text = PlayerPrefs.GetString("name1");
+                        lose_player_name_3.text = Name3(1);
                         pieceImg3_3.GetComponent<Image>().sprite = Blue;
                     }
                     else
                     {
-                        lose_player_name_3.text = PlayerPrefs.GetString("name1");
+                        lose_player_name_3.text = Name3(1);
                         pieceImg3_3.GetComponent<Image>().sprite = Blue;
                     }
                 }
@@ -161,22 +175,22 @@ public class WinManager : MonoBehaviour
                 {
                     if (GlobalValue.red_win == 1)
                     {
-                        win_player_name1_3.text = PlayerPrefs.GetString("name2");
+                        win_player_name1_3.text = Name3(2);
                         pieceImg1_3.GetComponent<Image>().sprite = Red;
                     }
                     else if (GlobalValue.red_win == 2)
                     {
-                        win_player_name2_3.text = PlayerPrefs.GetString("name2");
+                        win_player_name2_3.text = Name3(2);
                         pieceImg2_3.GetComponent<Image>().sprite = Red;
                     }
                     else if (GlobalValue.red_win == 3)
                     {
-                        lose_player_name_3.text = PlayerPrefs.GetString("name2");
+                        lose_player_name_3.text = Name3(2);
                         pieceImg3_3.GetComponent<Image>().sprite = Red;
                     }
                     else
                     {
-                        lose_player_name_3.text = PlayerPrefs.GetString("name2");
+                        lose_player_name_3.text = Name3(2);
                         pieceImg3_3.GetComponent<Image>().sprite = Red;
                     }
                 }
@@ -185,22 +199,22 @@ public class WinManager : MonoBehaviour
                 {
                     if (GlobalValue.green_win == 1)
                     {
-                        win_player_name1_3.text = PlayerPrefs.GetString("name3");
+                        win_player_name1_3.text = Name3(3);
                         pieceImg1_3.GetComponent<Image>().sprite = Green;
                     }
                     else if (GlobalValue.green_win == 2)
                     {
-                        win_player_name2_3.text = PlayerPrefs.GetString("name3");
+                        win_player_name2_3.text = Name3(3);
                         pieceImg2_3.GetComponent<Image>().sprite = Green;
                     }
                     else if (GlobalValue.green_win == 3)
                     {
-                        lose_player_name_3.text = PlayerPrefs.GetString("name3");
+                        lose_player_name_3.text = Name3(3);
                         pieceImg3_3.GetComponent<Image>().sprite = Green;
                     }
                     else
                     {
-                        lose_player_name_3.text = PlayerPrefs.GetString("name3");
+                        lose_player_name_3.text = Name3(3);
                         pieceImg3_3.GetComponent<Image>().sprite = Green;
                     }
                 }
@@ -209,22 +223,22 @@ public class WinManager : MonoBehaviour
                 {
                     if (GlobalValue.yellow_win == 1)
                     {
-                        win_player_name1_3.text = PlayerPrefs.GetString("name4");
+                        win_player_name1_3.text = Name3(4);
                         pieceImg1_3.GetComponent<Image>().sprite = Yellow;
                     }
                     else if (GlobalValue.yellow_win == 2)
                     {
-                        win_player_name2_3.text = PlayerPrefs.GetString("name4");
+                        win_player_name2_3.text = Name3(4);
                         pieceImg2_3.GetComponent<Image>().sprite = Yellow;
                     }
                     else if (GlobalValue.yellow_win == 3)
                     {
-                        lose_player_name_3.text = PlayerPrefs.GetString("name4");
+                        lose_player_name_3.text = Name3(4);
                         pieceImg3_3.GetComponent<Image>().sprite = Yellow;
                     }
                     else
                     {
-                        lose_player_name_3.text = PlayerPrefs.GetString("name4");
+                        lose_player_name_3.text = Name3(4);
                         pieceImg3_3.GetComponent<Image>().sprite = Yellow;
                     }
                 }

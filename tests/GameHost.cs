@@ -55,18 +55,22 @@ public class GameHost
         }
     }
 
-    /// <summary>Puts a vs-computer piece (side "P" or "C") on a counter: -1 home, 0 start, 56 centre.</summary>
+    /// <summary>
+    /// Puts a piece on a counter (-1 home, 0 start, 56 centre): side "P" or "C" against the
+    /// computer, a colour "B", "R", "G" or "Y" in the local game.
+    /// </summary>
     public void Place(string side, int piece, int counter)
     {
+        bool vs = side == "P" || side == "C";
         Set("no" + side + piece, counter);
-        Set("outhome" + side.ToLower() + piece, counter >= 0 && counter < 56);
+        Set("outhome" + (vs ? side.ToLower() : side) + piece, counter >= 0 && counter < 56);
         Set("centerHome" + side + piece, counter == 56);
         if (side == "P" && counter >= 0)
             GlobalValue.player1stSix = true;   // a piece out came out on a six
-        GameObject[] points = side == "P" ? scene.paths["Y"] : scene.paths["G"];
+        GameObject[] points = scene.paths[side == "P" ? "Y" : side == "C" ? "G" : side];
         Vector3 at = counter == -1 ? (Vector3)Get("atHome" + side + piece)
             : counter == 0 ? (Vector3)Get("startPos" + side) : points[counter - 1].transform.position;
-        ((GameObject)Get(side + piece)).transform.position = at;
+        (vs ? (GameObject)Get(side + piece) : scene.pieces[side + piece]).transform.position = at;
     }
 
     public static object Get(string field) => typeof(GlobalValue).GetField(field).GetValue(null);
@@ -106,6 +110,61 @@ public class GameHost
                 step = "click DiceVsComp.DiceBtn";
             else if (GlobalValue.PlayerTurn && !GlobalValue.moveStop && ChoosePiece() != null)
                 step = "tap " + ChoosePiece();
+            string output = Do(step, "wait 0.1");
+            printed.Append(output);
+            sinceRoll = output.Contains("sound: dice") ? 0 : sinceRoll + 0.1;
+            Assert.True(sinceRoll < 60, "stalled:\n" + Show());
+        }
+        printed.Append(Do("wait 1"));
+        return printed.ToString();
+    }
+
+    static readonly string[] ColourNames = { "Blue", "Red", "Green", "Yellow" };
+
+    bool Results => scene.ResultsShown;
+
+    /// <summary>
+    /// The local game's piece a player would tap: one at home on a six, else the one furthest on
+    /// that can use the roll.
+    /// </summary>
+    public static string ChooseLocalPiece(string colour)
+    {
+        string c = colour.Substring(0, 1);
+        int roll = GlobalValue.Multiplayer_diceNo;
+        string best = null;
+        int bestCounter = -2;
+        for (int p = 1; p <= 4; p++)
+        {
+            int n = (int)Get("no" + c + p);
+            if (n == -1 && roll == 6)
+                return c + p;
+            if ((bool)Get("outhome" + c + p) && n + roll <= 56 && n > bestCounter)
+            {
+                best = c + p;
+                bestCounter = n;
+            }
+        }
+        return best;
+    }
+
+    /// <summary>
+    /// Plays the local game after its setup as its players would until the results show; returns
+    /// what the game printed. Fails on a stall: a minute with no roll.
+    /// </summary>
+    public string PlayLocal(double seconds = double.MaxValue)
+    {
+        StringBuilder printed = new StringBuilder();
+        double sinceRoll = 0;
+        for (double played = 0; !Results && played < seconds; played += 0.2)
+        {
+            string step = "wait 0.1";
+            foreach (string colour in ColourNames)
+            {
+                if ((bool)Get("dicePlay4" + colour) && GlobalValue.moveStop)
+                    step = "click DiceMultiPlayer.DiceBtn" + colour.Substring(0, 1);
+                else if ((bool)Get(colour + "Turn") && !GlobalValue.moveStop && ChooseLocalPiece(colour) != null)
+                    step = "tap " + ChooseLocalPiece(colour);
+            }
             string output = Do(step, "wait 0.1");
             printed.Append(output);
             sinceRoll = output.Contains("sound: dice") ? 0 : sinceRoll + 0.1;
