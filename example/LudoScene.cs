@@ -491,6 +491,10 @@ public class LudoScene
         quit.RightG = arrows[2];
         quit.leftY = arrows[3];
         quit.PlayerArrow = PlayerArrow;
+        quit.WinPanel = WinPanel;
+        quit.winPanel_2 = winPanel_2;
+        quit.winPanel_3 = winPanel_3;
+        quit.winPanel_4 = winPanel_4;
         quit.Blue = groups[0];
         quit.Red = groups[1];
         quit.Green = groups[2];

@@ -1967,9 +1967,10 @@ public class ComputerMove : MonoBehaviour
     IEnumerator waitForPanel()
     {
         yield return new WaitForSeconds(0.5f);
+        if (!WinPanel.activeSelf)
+            PlayerPrefs.SetInt("Lose", PlayerPrefs.GetInt("Lose") + 1);
         WinPanel.SetActive(true);
         CongoTxt.text = "You Lost";
-        PlayerPrefs.SetInt("Lose", PlayerPrefs.GetInt("Lose") + 1);
         win_txt.text = PlayerPrefs.GetInt("Win").ToString();
         lose_txt.text = PlayerPrefs.GetInt("Lose").ToString();
     }

@@ -32,14 +32,16 @@ public class DiceVsComp : MonoBehaviour
 
     void Update()
     {
+        // Nothing is rolled while the colour panel is showing.
+        if (VsCompPanel.activeSelf)
+            return;
+
         // Once the colour panel is closed, No (1 human, 2 computer) gives the first roll; it is
         // used once.
-        if (!VsCompPanel.activeSelf && ColorSelectScript.No != 0)
+        if (ColorSelectScript.No != 0)
         {
-            if (ColorSelectScript.No == 1)
-                GlobalValue.dicePlay4Player = true;
-            else
-                GlobalValue.stop = true;
+            GlobalValue.dicePlay4Player = ColorSelectScript.No == 1;
+            GlobalValue.stop = ColorSelectScript.No == 2;
             ColorSelectScript.No = 0;
         }
 

@@ -1538,11 +1538,12 @@ public class PlayerMove : MonoBehaviour
     {
         // The panel appears 0.5 s after the rockets are spawned.
         yield return new WaitForSeconds(0.5f);
+        // The results so far: this win is counted with the others, once as the panel opens.
+        if (!WinPanel.activeSelf)
+            PlayerPrefs.SetInt("Win", PlayerPrefs.GetInt("Win") + 1);
         WinPanel.SetActive(true);
         CongoTxt.text = "Congratulation!";
         win.Play();
-        // The results so far: this win is counted with the others.
-        PlayerPrefs.SetInt("Win", PlayerPrefs.GetInt("Win") + 1);
         win_txt.text = PlayerPrefs.GetInt("Win").ToString();
         lose_txt.text = PlayerPrefs.GetInt("Lose").ToString();
     }

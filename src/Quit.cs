@@ -9,6 +9,7 @@ public class Quit : MonoBehaviour
 {
     public GameObject VsCompPanel, QuitPanel,MenuPanel,leftB,RightR,leftY,RightG;
     public GameObject PlayerArrow,Yellow,Green,Red,Blue;
+    public GameObject WinPanel, winPanel_2, winPanel_3, winPanel_4;
     public GameObject YellowDice;
     public GameObject GreenDice;
     public GameObject RedDice;
@@ -76,6 +77,7 @@ public class Quit : MonoBehaviour
     {
         GlobalValue.GamePlayMode = true;
         PlayerArrow.SetActive(false);
+        WinPanel.SetActive(false);
         GlobalValue.P1.transform.position = GlobalValue.atHomeP1;
         GlobalValue.P2.transform.position = GlobalValue.atHomeP2;
         GlobalValue.P3.transform.position = GlobalValue.atHomeP3;
@@ -139,6 +141,9 @@ public class Quit : MonoBehaviour
     void reset_val()
     {
         GlobalValue.GameStart = true;
+        winPanel_2.SetActive(false);
+        winPanel_3.SetActive(false);
+        winPanel_4.SetActive(false);
         leftB.SetActive(false);
         leftY.SetActive(false);
         RightG.SetActive(false);

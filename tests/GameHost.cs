@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -78,69 +79,22 @@ public class GameHost
 
     public GameObject Piece(string name) => scene.pieces[name];
 
-    static int Counter(int piece) => (int)typeof(GlobalValue).GetField("noP" + piece).GetValue(null);
-    static bool Out(int piece) => (bool)typeof(GlobalValue).GetField("outhomep" + piece).GetValue(null);
-
-    /// <summary>The piece a player would tap for this roll: one that can move, else any piece out.</summary>
-    public static string ChoosePiece()
-    {
-        for (int p = 1; p <= 4; p++)
-        {
-            if (GlobalValue.diceNo == 6 && Counter(p) == -1)
-                return "P" + p;
-            if (Out(p) && Counter(p) + GlobalValue.diceNo <= 56)
-                return "P" + p;
-        }
-        return Enumerable.Range(1, 4).Where(Out).Select(p => "P" + p).FirstOrDefault();
-    }
-
     /// <summary>
-    /// Plays the game against the computer as a player would until a result panel opens; returns
-    /// what the game printed. Fails on a stall: a minute with no roll.
+    /// The piece a player would tap for the roll ("P" yours against the computer, or a colour "B",
+    /// "R", "G", "Y"): one at home on a six, else the one furthest on that can use the roll.
     /// </summary>
-    public string PlayVsComputer(string colour, double seconds = double.MaxValue)
+    public static string ChoosePiece(string side, int roll)
     {
-        Do("click MenuManager.ClickOnVsComp", "click ColorSelectScript." + colour);
-        StringBuilder printed = new StringBuilder(Do("click ColorSelectScript.play"));
-        double sinceRoll = 0;
-        for (double played = 0; !scene.WinPanel.activeSelf && played < seconds; played += 0.2)
-        {
-            string step = "wait 0.1";
-            if (GlobalValue.dicePlay4Player && GlobalValue.moveStop && !GlobalValue.stop)
-                step = "click DiceVsComp.DiceBtn";
-            else if (GlobalValue.PlayerTurn && !GlobalValue.moveStop && ChoosePiece() != null)
-                step = "tap " + ChoosePiece();
-            string output = Do(step, "wait 0.1");
-            printed.Append(output);
-            sinceRoll = output.Contains("sound: dice") ? 0 : sinceRoll + 0.1;
-            Assert.True(sinceRoll < 60, "stalled:\n" + Show());
-        }
-        printed.Append(Do("wait 1"));
-        return printed.ToString();
-    }
-
-    static readonly string[] ColourNames = { "Blue", "Red", "Green", "Yellow" };
-
-    bool Results => scene.ResultsShown;
-
-    /// <summary>
-    /// The local game's piece a player would tap: one at home on a six, else the one furthest on
-    /// that can use the roll.
-    /// </summary>
-    public static string ChooseLocalPiece(string colour)
-    {
-        string c = colour.Substring(0, 1);
-        int roll = GlobalValue.Multiplayer_diceNo;
         string best = null;
         int bestCounter = -2;
         for (int p = 1; p <= 4; p++)
         {
-            int n = (int)Get("no" + c + p);
+            int n = (int)Get("no" + side + p);
             if (n == -1 && roll == 6)
-                return c + p;
-            if ((bool)Get("outhome" + c + p) && n + roll <= 56 && n > bestCounter)
+                return side + p;
+            if ((bool)Get("outhome" + (side == "P" ? "p" : side) + p) && n + roll <= 56 && n > bestCounter)
             {
-                best = c + p;
+                best = side + p;
                 bestCounter = n;
             }
         }
@@ -148,29 +102,52 @@ public class GameHost
     }
 
     /// <summary>
-    /// Plays the local game after its setup as its players would until the results show; returns
+    /// Runs the next step a player would take until the game is over or the time is up; returns
     /// what the game printed. Fails on a stall: a minute with no roll.
     /// </summary>
-    public string PlayLocal(double seconds = double.MaxValue)
+    string Play(Func<bool> over, Func<string> nextStep, double seconds)
     {
         StringBuilder printed = new StringBuilder();
         double sinceRoll = 0;
-        for (double played = 0; !Results && played < seconds; played += 0.2)
+        for (double played = 0; !over() && played < seconds; played += 0.2)
         {
-            string step = "wait 0.1";
-            foreach (string colour in ColourNames)
-            {
-                if ((bool)Get("dicePlay4" + colour) && GlobalValue.moveStop)
-                    step = "click DiceMultiPlayer.DiceBtn" + colour.Substring(0, 1);
-                else if ((bool)Get(colour + "Turn") && !GlobalValue.moveStop && ChooseLocalPiece(colour) != null)
-                    step = "tap " + ChooseLocalPiece(colour);
-            }
-            string output = Do(step, "wait 0.1");
+            string output = Do(nextStep() ?? "wait 0.1", "wait 0.1");
             printed.Append(output);
             sinceRoll = output.Contains("sound: dice") ? 0 : sinceRoll + 0.1;
             Assert.True(sinceRoll < 60, "stalled:\n" + Show());
         }
         printed.Append(Do("wait 1"));
         return printed.ToString();
+    }
+
+    /// <summary>Plays the game against the computer with that colour until a result panel opens.</summary>
+    public string PlayVsComputer(string colour, double seconds = double.MaxValue)
+    {
+        Do("click MenuManager.ClickOnVsComp", "click ColorSelectScript." + colour);
+        return Do("click ColorSelectScript.play") + Play(() => scene.WinPanel.activeSelf, () =>
+        {
+            if (GlobalValue.dicePlay4Player && GlobalValue.moveStop && !GlobalValue.stop)
+                return "click DiceVsComp.DiceBtn";
+            // With no piece able to move, a player still taps one that is out to end the turn.
+            string piece = ChoosePiece("P", GlobalValue.diceNo) ?? (GlobalValue.outhomep1 ? "P1" : GlobalValue.outhomep2 ? "P2" : GlobalValue.outhomep3 ? "P3" : GlobalValue.outhomep4 ? "P4" : null);
+            return GlobalValue.PlayerTurn && !GlobalValue.moveStop && piece != null ? "tap " + piece : null;
+        }, seconds);
+    }
+
+    /// <summary>Plays the local game, after its setup, until the results show.</summary>
+    public string PlayLocal(double seconds = double.MaxValue)
+    {
+        return Play(() => scene.ResultsShown, () =>
+        {
+            foreach (string colour in new[] { "Blue", "Red", "Green", "Yellow" })
+            {
+                string piece = ChoosePiece(colour.Substring(0, 1), GlobalValue.Multiplayer_diceNo);
+                if ((bool)Get("dicePlay4" + colour) && GlobalValue.moveStop)
+                    return "click DiceMultiPlayer.DiceBtn" + colour.Substring(0, 1);
+                if ((bool)Get(colour + "Turn") && !GlobalValue.moveStop && piece != null)
+                    return "tap " + piece;
+            }
+            return null;
+        }, seconds);
     }
 }

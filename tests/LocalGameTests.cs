@@ -108,6 +108,11 @@ public class LocalGameTests
         Assert.Contains("sound: win", printed);
         Assert.StartsWith("panels: winPanel_3\n", game.Show());
         Assert.Contains("effect: Rocket(Clone)", game.Show());
+
+        game.Do("key Escape", "click Quit.Yes");
+        Assert.StartsWith("panels: MenuPanel\n", game.Show());
+        Assert.DoesNotContain("sound: win", game.Do("click MenuManager.LocalMultiplayer", "click Player_234_selection.Player_2", "click MultiPlayer_2_Select.Play2", "wait 1"));
+        Assert.Contains("sound: win", game.PlayLocal());
     }
 
     [Fact]

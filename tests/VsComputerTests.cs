@@ -192,5 +192,22 @@ public class VsComputerTests
         Assert.Contains("piece C1 (computer_y1) [-1] (1.79, -1.30, 0.00)", shown);
         Assert.DoesNotContain("Exception", game.PlayVsComputer("red"));
         Assert.Contains("text CongoTxt: ", game.Show());
+
+        game.Do("key Escape", "click Quit.Yes");
+        Assert.StartsWith("panels: MenuPanel, VsCompPanel\n", game.Show());
+        game.PlayVsComputer("green");
+        game.Do("wait 10");
+        Assert.Equal(2, PlayerPrefs.GetInt("Win") + PlayerPrefs.GetInt("Lose"));
+    }
+
+    [Fact]
+    public void NothingRollsWhileTheColourChoiceShowsAfterAQuit()
+    {
+        GameHost game = StartGame((1, 3, Computer), (1, 7, 6));
+        game.Do("wait 2.1");
+        Assert.Equal(0, GlobalValue.noC1);
+        game.Do("key Escape", "click Quit.Yes");
+        Assert.DoesNotContain("sound: dice", game.Do("wait 4"));
+        Assert.Equal(-1, GlobalValue.noC1);
     }
 }
