@@ -1,6 +1,7 @@
 // The example host: it starts the game as Unity would, then turns typed commands into button
 // presses, keys, taps and waits, printing what the game prints.
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -28,7 +29,14 @@ public static class Program
             if (line.Trim() == "" || line.TrimStart().StartsWith("#"))
                 continue;
             Engine.Print("> " + line.Trim());
-            Command(scene, line.Trim());
+            try
+            {
+                Command(scene, line.Trim());
+            }
+            catch (Exception e) when (e is IndexOutOfRangeException || e is KeyNotFoundException || e is FormatException || e is ArgumentException || e is NullReferenceException)
+            {
+                Engine.Print("cannot do that: " + line.Trim());
+            }
         }
         Engine.SavePrefs(PrefsFile);
         return 0;

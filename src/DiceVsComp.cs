@@ -40,8 +40,10 @@ public class DiceVsComp : MonoBehaviour
         // used once.
         if (ColorSelectScript.No != 0)
         {
-            GlobalValue.dicePlay4Player = ColorSelectScript.No == 1;
-            GlobalValue.stop = ColorSelectScript.No == 2;
+            if (ColorSelectScript.No == 1)
+                GlobalValue.dicePlay4Player = true;
+            else
+                GlobalValue.stop = true;
             ColorSelectScript.No = 0;
         }
 
