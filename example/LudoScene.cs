@@ -24,8 +24,7 @@ public class LudoScene
     public readonly Dictionary<string, GameObject[]> paths = new Dictionary<string, GameObject[]>();
     public readonly Dictionary<string, GameObject[]> colourPieces = new Dictionary<string, GameObject[]>();
 
-    public GameObject MenuPanel, VsCompPanel, LocalMultiPlayer, QuitPanel, WinPanel, board;
-    public GameObject VsCompDice, VsCompPiece, LocalMultiPlayerDice, LocalMultiPlayerPiece;
+    public GameObject WinPanel, board, VsCompDice, LocalMultiPlayerDice;
     public AudioSource bgMusic;
     Animator turnIndicator;
     WinManager results;
@@ -159,19 +158,19 @@ public class LudoScene
 
         // Boards and paths
         VsCompDice = Obj("VsCompDice", null, false);
-        VsCompPiece = Obj("VsCompPiece", null, false);
+        GameObject VsCompPiece = Obj("VsCompPiece", null, false);
         LocalMultiPlayerDice = Obj("LocalMultiPlayerDice", null, false);
-        LocalMultiPlayerPiece = Obj("LocalMultiPlayerPiece", null, false);
+        GameObject LocalMultiPlayerPiece = Obj("LocalMultiPlayerPiece", null, false);
         for (int c = 0; c < 4; c++)
             paths[Colours[c]] = Path(c).Select((p, i) => { GameObject point = Obj("point" + Colours[c] + (i + 1), board); point.transform.position = p; return point; }).ToArray();
 
         // Screens
-        MenuPanel = Panel("MenuPanel", canvas, true);
+        GameObject MenuPanel = Panel("MenuPanel", canvas, true);
         GameObject SettingPanel = Panel("SettingPanel", canvas);
         GameObject RulesPanel = Panel("RulesPanel", canvas);
-        VsCompPanel = Panel("VsCompPanel", canvas);
-        LocalMultiPlayer = Panel("LocalMultiPlayer", canvas);
-        QuitPanel = Panel("QuitPanel", canvas);
+        GameObject VsCompPanel = Panel("VsCompPanel", canvas);
+        GameObject LocalMultiPlayer = Panel("LocalMultiPlayer", canvas);
+        GameObject QuitPanel = Panel("QuitPanel", canvas);
         WinPanel = Panel("WinPanel", canvas);
 
         Attach<Admanager>(manager);

@@ -33,21 +33,17 @@ namespace UnityEngine
             obj.destroyed = true;
             Engine.scene.Remove(obj as GameObject);
         }
-
-        public override string ToString() => name;
     }
 
     public class Component : Object
     {
         public GameObject gameObject;
         public Transform transform => gameObject.transform;
-        public string tag => gameObject.tag;
         public T GetComponent<T>() where T : Component => gameObject.GetComponent<T>();
     }
 
     public class Behaviour : Component
     {
-        public bool enabled = true;
     }
 
     public class MonoBehaviour : Behaviour
@@ -165,7 +161,6 @@ namespace UnityEngine
         {
         }
 
-        public static Vector3 operator +(Vector3 a, Vector3 b) => new Vector3(a.x + b.x, a.y + b.y, a.z + b.z);
         public static Vector3 operator -(Vector3 a, Vector3 b) => new Vector3(a.x - b.x, a.y - b.y, a.z - b.z);
         public static float Distance(Vector3 a, Vector3 b)
         {
