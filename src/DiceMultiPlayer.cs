@@ -46,7 +46,8 @@ public class DiceMultiPlayer : MonoBehaviour
         StartCoroutine(destroyStartGameAnim());
 
         // The value stored under MultiPlayerSelection chooses the layout. 2 uses paired dice (blue
-        // with red, or yellow with green), while 3 or 4 only show and hide the side arrows.
+        // with red, or yellow with green), while 3 or 4 keep every die pressable and show and hide
+        // the side arrows.
         int value = PlayerPrefs.GetInt("MultiPlayerSelection");
         if (value == 2)
         {
@@ -110,6 +111,12 @@ public class DiceMultiPlayer : MonoBehaviour
         }
         else if(value == 3 || value == 4)
         {
+            // The 2-player pairing may have switched a die off on an earlier frame.
+            diceB.GetComponent<Button>().interactable = true;
+            diceR.GetComponent<Button>().interactable = true;
+            diceG.GetComponent<Button>().interactable = true;
+            diceY.GetComponent<Button>().interactable = true;
+
             // Only the first colour with a pending roll gets its arrow shown. The else-if chain
             // means at most one arrow is switched on per frame.
             if (GlobalValue.dicePlay4Blue == true)

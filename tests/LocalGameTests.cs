@@ -127,6 +127,16 @@ public class LocalGameTests
         Assert.Contains("turn: Yellow rolls", game.Show());
     }
 
+    [Fact]
+    public void AFourPlayerGameRollsAfterTheTwoPlayerScreenWasSeen()
+    {
+        GameHost game = new GameHost(3);
+        game.Do("click MenuManager.LocalMultiplayer", "click Player_234_selection.Player_2", "wait 0.2",
+            "click Player_234_selection.Player_4", "click MultiPlayer_4_Select.Play4", "wait 1");
+        string printed = game.PlayLocal(20);
+        Assert.True(printed.Split("sound: dice").Length > 8, game.Show());
+    }
+
     static GameHost StartTwoPlayers()
     {
         GameHost game = new GameHost();
