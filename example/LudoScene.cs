@@ -26,7 +26,7 @@ public class LudoScene
 
     public GameObject WinPanel, board, VsCompDice, LocalMultiPlayerDice;
     public AudioSource bgMusic;
-    Animator turnIndicator;
+    AnimationManager turnIndicator;
     WinManager results;
 
     public bool ResultsShown => results.winPanel_2.activeSelf || results.winPanel_3.activeSelf || results.winPanel_4.activeSelf;
@@ -257,9 +257,9 @@ public class LudoScene
         vsDice.VsCompPanel = VsCompPanel;
         vsDice.PlayerArrow = PlayerArrow;
         vsDice.dice_audio = diceSound;
-        GameObject indicator = Obj("TurnIndicator", VsCompDice);
-        turnIndicator = indicator.AddComponent<Animator>();
-        Attach<AnimationManager>(indicator);
+        turnIndicator = Attach<AnimationManager>(VsCompDice);
+        turnIndicator.piece1 = piece1.AddComponent<Animator>();
+        turnIndicator.piece2 = piece2.AddComponent<Animator>();
 
         PlayerMove player = Attach<PlayerMove>(VsCompPiece);
         player.dice = dice;
@@ -566,7 +566,7 @@ public class LudoScene
             if (GlobalValue.PlayerTurn) parts.Add("you move");
             if (GlobalValue.dicePlay4Player && !GlobalValue.stop) parts.Add("you roll");
             if (GlobalValue.stop || GlobalValue.ComputerTurn) parts.Add("computer");
-            parts.Add(turnIndicator.GetBool("piece1") ? "indicator on you" : turnIndicator.GetBool("piece2") ? "indicator on computer" : "no indicator");
+            parts.Add(turnIndicator.piece1.GetBool("piece1") ? "indicator on you" : turnIndicator.piece2.GetBool("piece2") ? "indicator on computer" : "no indicator");
         }
         if (LocalMultiPlayerDice.activeInHierarchy)
         {

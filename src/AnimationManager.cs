@@ -8,10 +8,12 @@ public class AnimationManager : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        // Both fields get the Animator on this same object, so any Animator assigned in the
-        // Inspector is replaced here.
-        piece1 = GetComponent<Animator>();
-        piece2 = GetComponent<Animator>();
+        // A field left empty in the Inspector gets the Animator on this same object; one assigned
+        // there is kept.
+        if (piece1 == null)
+            piece1 = GetComponent<Animator>();
+        if (piece2 == null)
+            piece2 = GetComponent<Animator>();
 
     }
 

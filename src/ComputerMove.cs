@@ -32,6 +32,7 @@ public class ComputerMove : MonoBehaviour
     public Text lose_txt,win_txt;
     public GameObject CongoImg, YouWinImg, OopsImg, YouLostImg;
     int a, b, c, d, diff1, diff2, diff3, diff4;
+    bool rollAgain;
     public GameObject Center_particle;
     public AudioSource moveingAudio , computer_center , computer_out;
 
@@ -227,6 +228,8 @@ public class ComputerMove : MonoBehaviour
         if (GlobalValue.ComputerTurn && !GlobalValue.moveStop)
         {
             GlobalValue.ComputerTurn = false;
+            // A delay cut off by leaving the screen may have left rollAgain raised.
+            rollAgain = false;
             GlobalValue.C1.GetComponent<SpriteRenderer>().sortingOrder = 1;
             GlobalValue.C2.GetComponent<SpriteRenderer>().sortingOrder = 1;
             GlobalValue.C3.GetComponent<SpriteRenderer>().sortingOrder = 1;
@@ -286,6 +289,13 @@ public class ComputerMove : MonoBehaviour
         {
             if (!GlobalValue.moveStop)
             {
+                // A move that ends above 50 stays in the home stretch and meets no human token: its
+                // diff is 56, the centre, which no unfinished human token holds.
+                diff1 = 56;
+                diff2 = 56;
+                diff3 = 56;
+                diff4 = 56;
+
                 // With exactly one token out there is no choice, and that token moves.
                 if (GlobalValue.outhomec1 == true && GlobalValue.outhomec2 == false && GlobalValue.outhomec3 == false && GlobalValue.outhomec4 == false)
                 {
@@ -322,8 +332,7 @@ public class ComputerMove : MonoBehaviour
                         // 52-square loop, since a + 39 and a - 13 differ by exactly 52. For
                         // example, noC1 = 20 with a roll of 4 gives a = 24 and diff1 = 11, while a
                         // = 5 gives diff1 = 44. For a above 50, where the token is in its home
-                        // stretch, neither branch runs and diff1 keeps whatever value the field
-                        // held from an earlier turn.
+                        // stretch, neither branch runs and diff1 keeps the 56 set above.
                         diff1 = a - 13;
                     }
                     else if (a >= 0 && a <= 11)
@@ -1267,7 +1276,7 @@ public class ComputerMove : MonoBehaviour
                 GlobalValue.C4.GetComponent<Transform>().localScale = new Vector3(1f, 1f, 1f);
 
             }
-            // When a capture or a six has raised stop, the human's dice is not handed back here.
+            // When a six has raised stop, the human's dice is not handed back here.
             if (!GlobalValue.stop)
             {
                 StartCoroutine(waitForComputerPieceMove());
@@ -1280,12 +1289,14 @@ public class ComputerMove : MonoBehaviour
 
 
     /// <summary>
-    /// The human's dice is enabled 0.6 s after the turn ends.
+    /// The human's dice is enabled 0.6 s after the turn ends, unless a capture or a finish found
+    /// meanwhile gives the computer another roll.
     /// </summary>
     IEnumerator waitForComputerPieceMove()
     {
         yield return new WaitForSeconds(0.6f);
-        GlobalValue.dicePlay4Player = true;
+        if (!rollAgain && !GlobalValue.stop)
+            GlobalValue.dicePlay4Player = true;
     }
 
     /// <summary>
@@ -1552,6 +1563,7 @@ public class ComputerMove : MonoBehaviour
             {
                 GlobalValue.noC1 += GlobalValue.diceNo;
                 StartCoroutine(StepByStepC1());
+                StartCoroutine(waitCenterC1());
                 GlobalValue.moveStop = true;
             }
             else if (GlobalValue.noC1 > 50 && GlobalValue.diceNo <= 56 - GlobalValue.noC1)
@@ -1590,6 +1602,7 @@ public class ComputerMove : MonoBehaviour
             {
                 GlobalValue.noC2 += GlobalValue.diceNo;
                 StartCoroutine(StepByStepC2());
+                StartCoroutine(waitCenterC2());
                 GlobalValue.moveStop = true;
             }
             else if (GlobalValue.noC2 > 50 && GlobalValue.diceNo <= 56 - GlobalValue.noC2)
@@ -1630,6 +1643,7 @@ public class ComputerMove : MonoBehaviour
             {
                 GlobalValue.noC3 += GlobalValue.diceNo;
                 StartCoroutine(StepByStepC3());
+                StartCoroutine(waitCenterC3());
                 GlobalValue.moveStop = true;
             }
             else if (GlobalValue.noC3 > 50 && GlobalValue.diceNo <= 56 - GlobalValue.noC3)
@@ -1668,6 +1682,7 @@ public class ComputerMove : MonoBehaviour
             {
                 GlobalValue.noC4 += GlobalValue.diceNo;
                 StartCoroutine(StepByStepC4());
+                StartCoroutine(waitCenterC4());
                 GlobalValue.moveStop = true;
             }
             else if (GlobalValue.noC4 > 50 && GlobalValue.diceNo <= 56 - GlobalValue.noC4)
@@ -1698,14 +1713,16 @@ public class ComputerMove : MonoBehaviour
     }
 
     /// <summary>
-    /// Shared delay used after captures, finishes and sixes. stop is checked in OutAndCheck before
-    /// the human's dice is handed back.
+    /// Shared delay used after captures, finishes and sixes. rollAgain is raised for the delay and
+    /// stop after it; the human's dice is handed back only while neither is raised.
     /// </summary>
     IEnumerator wait()
     {
+        rollAgain = true;
         yield return new WaitForSeconds(0.6f);
         GlobalValue.stop = true;
         GlobalValue.dicePlay4Player = false;
+        rollAgain = false;
     }
 
     /// <summary>
@@ -1715,11 +1732,12 @@ public class ComputerMove : MonoBehaviour
     void MoveC1()
     {
         // Any position up to 50 accepts the full roll. From 50, the largest roll of 6 reaches
-        // exactly 56.
+        // exactly 56, so the finish is checked on this branch too.
         if (GlobalValue.noC1 <= 50)
         {
             GlobalValue.noC1 += GlobalValue.diceNo;
             StartCoroutine(StepByStepC1());
+            StartCoroutine(waitCenterC1());
             GlobalValue.moveStop = true;
         }
 
@@ -1792,6 +1810,7 @@ public class ComputerMove : MonoBehaviour
         {
             GlobalValue.noC2 += GlobalValue.diceNo;
             StartCoroutine(StepByStepC2());
+            StartCoroutine(waitCenterC2());
             GlobalValue.moveStop = true;
         }
 
@@ -1849,6 +1868,7 @@ public class ComputerMove : MonoBehaviour
         {
             GlobalValue.noC3 += GlobalValue.diceNo;
             StartCoroutine(StepByStepC3());
+            StartCoroutine(waitCenterC3());
             GlobalValue.moveStop = true;
         }
 
@@ -1906,6 +1926,7 @@ public class ComputerMove : MonoBehaviour
         {
             GlobalValue.noC4 += GlobalValue.diceNo;
             StartCoroutine(StepByStepC4());
+            StartCoroutine(waitCenterC4());
             GlobalValue.moveStop = true;
         }
 

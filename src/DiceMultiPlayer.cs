@@ -13,6 +13,7 @@ public class DiceMultiPlayer : MonoBehaviour
     public GameObject StartGameAnim;
     public AudioSource dice_audio;
     int c;
+    GameObject lastDice;
 
     void Start()
     {
@@ -32,18 +33,14 @@ public class DiceMultiPlayer : MonoBehaviour
         if (!LocalMultiPlayerPanel.activeSelf)
         {
             // GameStart is cleared right after spawning, so the start animation plays once per
-            // true value and not on every frame.
+            // true value and not on every frame. It is destroyed 0.8 seconds after it appeared.
             if (GlobalValue.GameStart == true)
             {
                 Instantiate(StartGameAnim, new Vector3(0, 0, 0), Quaternion.identity);
                 GlobalValue.GameStart = false;
+                StartCoroutine(destroyStartGameAnim());
             }
         }
-
-        // This starts a new coroutine on every frame, so several timers can be waiting at once.
-        // Each one destroys whatever object tagged StartGameAnim exists 0.8 seconds after it
-        // started.
-        StartCoroutine(destroyStartGameAnim());
 
         // The value stored under MultiPlayerSelection chooses the layout. 2 uses paired dice (blue
         // with red, or yellow with green), while 3 or 4 keep every die pressable and show and hide
@@ -164,12 +161,13 @@ public class DiceMultiPlayer : MonoBehaviour
             StartCoroutine(destroyDiceClone());
             // Random.Range with int arguments excludes the upper bound, so the result is 1 to 6.
             GlobalValue.Multiplayer_diceNo = Random.Range(1, 7);
-            // c counts back-to-back sixes and is shared by all four dice, so a six from one colour
-            // followed by a six from another also counts as a run.
+            // c counts back-to-back sixes of the die that rolled last, so a six from one colour
+            // followed by a six from another starts a new run.
             if (GlobalValue.Multiplayer_diceNo == 6)
-                c = c + 1;
+                c = (lastDice == diceY ? c : 0) + 1;
             else
                 c = 0;
+            lastDice = diceY;
             // On the third six in a row (c reaches 3), the die is rolled again and the count is
             // reset. The reroll can still come up 6.
             if (c > 2)
@@ -202,9 +200,10 @@ public class DiceMultiPlayer : MonoBehaviour
             StartCoroutine(destroyDiceClone());
             GlobalValue.Multiplayer_diceNo = Random.Range(1, 7);
             if (GlobalValue.Multiplayer_diceNo == 6)
-                c = c + 1;
+                c = (lastDice == diceG ? c : 0) + 1;
             else
                 c = 0;
+            lastDice = diceG;
             if (c > 2)
             {
                 GlobalValue.Multiplayer_diceNo = Random.Range(1, 7);
@@ -232,9 +231,10 @@ public class DiceMultiPlayer : MonoBehaviour
             StartCoroutine(destroyDiceClone());
             GlobalValue.Multiplayer_diceNo = Random.Range(1, 7);
             if (GlobalValue.Multiplayer_diceNo == 6)
-                c = c + 1;
+                c = (lastDice == diceR ? c : 0) + 1;
             else
                 c = 0;
+            lastDice = diceR;
             if (c > 2)
             {
                 GlobalValue.Multiplayer_diceNo = Random.Range(1, 7);
@@ -262,9 +262,10 @@ public class DiceMultiPlayer : MonoBehaviour
             StartCoroutine(destroyDiceClone());
             GlobalValue.Multiplayer_diceNo = Random.Range(1, 7);
             if (GlobalValue.Multiplayer_diceNo == 6)
-                c = c + 1;
+                c = (lastDice == diceB ? c : 0) + 1;
             else
                 c = 0;
+            lastDice = diceB;
             if (c > 2)
             {
                 GlobalValue.Multiplayer_diceNo = Random.Range(1, 7);

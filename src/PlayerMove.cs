@@ -953,6 +953,7 @@ public class PlayerMove : MonoBehaviour
                             {
                                  StartCoroutine(StepByStepP1());
                                 StartCoroutine(outWaitP1());
+                                StartCoroutine(waitPauseP1());
                             }
                         }
                     }
@@ -981,6 +982,7 @@ public class PlayerMove : MonoBehaviour
                             {
                                 StartCoroutine(StepByStepP2());
                                 StartCoroutine(outWaitP2());
+                                StartCoroutine(waitPauseP2());
                             }
                         }
                     }
@@ -1009,6 +1011,7 @@ public class PlayerMove : MonoBehaviour
                             {
                                 StartCoroutine(StepByStepP3());
                                 StartCoroutine(outWaitP3());
+                                StartCoroutine(waitPauseP3());
                             }
                         }
                     }
@@ -1037,6 +1040,7 @@ public class PlayerMove : MonoBehaviour
                             {
                                 StartCoroutine(StepByStepP4());
                                 StartCoroutine(outWaitP4());
+                                StartCoroutine(waitPauseP4());
                             }
 
                         }

@@ -81,11 +81,14 @@ public class SetupTests
 
         game = new GameHost();
         game.Do("click MenuManager.LocalMultiplayer", "click Player_234_selection.Player_4", "type MultiPlayer_4_Select.InputFieldR Rita",
-            "click MultiPlayer_4_Select.Play4", "wait 0.1");
+            "wait 1", "click MultiPlayer_4_Select.Play4", "wait 0.1");
         shown = game.Show();
         Assert.Contains("text Player2RText: Rita", shown);
         Assert.Contains("piece Y4 [-1]", shown);
         Assert.Contains("turn: Blue rolls", shown);
+        Assert.Contains("effect: StartGameAnim(Clone)", shown);
+        game.Do("wait 0.8");
+        Assert.DoesNotContain("StartGameAnim", game.Show());
     }
 
     [Fact]

@@ -99,6 +99,8 @@ public class VsComputerTests
         game.Do("wait 2.5");
         Assert.Equal(-1, GlobalValue.noP1);
         Assert.True(GlobalValue.P1.transform.position == GlobalValue.atHomeP1);
+        game.Do("wait 0.5");
+        Assert.False(GlobalValue.dicePlay4Player);
     }
 
     [Fact]
@@ -116,6 +118,27 @@ public class VsComputerTests
         game.Do("click DiceVsComp.DiceBtn", "tap P1", "wait 1.5");
         Assert.Equal(53, GlobalValue.noP1);
         Assert.Contains("turn: computer", game.Show());
+
+        game = StartGame((1, 3, Human), (1, 7, 6));
+        game.Place("P", 1, 50);
+        game.Place("P", 2, 10);
+        game.Do("click DiceVsComp.DiceBtn", "tap P1", "wait 1.5");
+        Assert.True(GlobalValue.centerHomeP1 && !GlobalValue.outhomep1);
+
+        game = StartGame((1, 3, Computer), (1, 7, 6));
+        game.Place("C", 1, 50);
+        for (int c = 2; c <= 4; c++)
+            game.Place("C", c, c == 2 ? 10 : 56);
+        Assert.Contains("sound: center_piece", game.Do("wait 3"));
+        Assert.False(GlobalValue.outhomec1);
+
+        // The computer's roll again after a finish: the human's dice stays shut meanwhile.
+        game = StartGame((1, 3, Computer), (1, 7, 1));
+        game.Place("C", 1, 55);
+        game.Place("P", 1, 10);
+        game.Do("wait 2.8");
+        Assert.DoesNotContain("you roll", game.Show());
+        Assert.Contains("sound: dice", game.Do("wait 2.5"));
     }
 
     [Fact]
