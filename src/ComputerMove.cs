@@ -31,7 +31,7 @@ public class ComputerMove : MonoBehaviour
     int defult_val =0;
     public Text lose_txt,win_txt;
     public GameObject CongoImg, YouWinImg, OopsImg, YouLostImg;
-    int a, b, c, d, diff1, diff2, diff3, diff4;
+    int targetC1, targetC2, targetC3, targetC4, diff1, diff2, diff3, diff4;
     bool rollAgain;
     public GameObject Center_particle;
     public AudioSource moveingAudio , computer_center , computer_out;
@@ -322,32 +322,33 @@ public class ComputerMove : MonoBehaviour
 
                 else if (GlobalValue.outhomec1 == true && GlobalValue.outhomec2 == true && GlobalValue.outhomec3 == false && GlobalValue.outhomec4 == false)
                 {
-                    a = GlobalValue.noC1 + GlobalValue.diceNo;
-                    b = GlobalValue.noC2 + GlobalValue.diceNo;
+                    targetC1 = GlobalValue.noC1 + GlobalValue.diceNo;
+                    targetC2 = GlobalValue.noC2 + GlobalValue.diceNo;
 
-                    if (a >= 12 && a <= 50)
+                    if (targetC1 >= 12 && targetC1 <= 50)
                     {
                         // Map the computer's path index onto the human's numbering so the two can
                         // be compared. Both branches are the same shift of 13 squares on a
-                        // 52-square loop, since a + 39 and a - 13 differ by exactly 52. For
-                        // example, noC1 = 20 with a roll of 4 gives a = 24 and diff1 = 11, while a
-                        // = 5 gives diff1 = 44. For a above 50, where the token is in its home
-                        // stretch, neither branch runs and diff1 keeps the 56 set above.
-                        diff1 = a - 13;
+                        // 52-square loop, since targetC1 + 39 and targetC1 - 13 differ by exactly
+                        // 52. For example, noC1 = 20 with a roll of 4 gives targetC1 = 24 and
+                        // diff1 = 11, while targetC1 = 5 gives diff1 = 44. For targetC1 above 50,
+                        // where the token is in its home stretch, neither branch runs and diff1
+                        // keeps the 56 set above.
+                        diff1 = targetC1 - 13;
                     }
-                    else if (a >= 0 && a <= 11)
+                    else if (targetC1 >= 0 && targetC1 <= 11)
                     {
-                        diff1 = a + 39;
+                        diff1 = targetC1 + 39;
                     }
 
 
-                    if (b >= 12 && b <= 50)
+                    if (targetC2 >= 12 && targetC2 <= 50)
                     {
-                        diff2 = b - 13;
+                        diff2 = targetC2 - 13;
                     }
-                    else if (b >= 0 && b <= 11)
+                    else if (targetC2 >= 0 && targetC2 <= 11)
                     {
-                        diff2 = b + 39;
+                        diff2 = targetC2 + 39;
                     }
 
 
@@ -398,26 +399,26 @@ public class ComputerMove : MonoBehaviour
 
                 else if (GlobalValue.outhomec1 == true && GlobalValue.outhomec2 == false && GlobalValue.outhomec3 == true && GlobalValue.outhomec4 == false)
                 {
-                    a = GlobalValue.noC1 + GlobalValue.diceNo;
-                    c = GlobalValue.noC3 + GlobalValue.diceNo;
+                    targetC1 = GlobalValue.noC1 + GlobalValue.diceNo;
+                    targetC3 = GlobalValue.noC3 + GlobalValue.diceNo;
 
-                    if (a >= 12 && a <= 50)
+                    if (targetC1 >= 12 && targetC1 <= 50)
                     {
-                        diff1 = a - 13;
+                        diff1 = targetC1 - 13;
                     }
-                    else if (a >= 0 && a <= 11)
+                    else if (targetC1 >= 0 && targetC1 <= 11)
                     {
-                        diff1 = a + 39;
+                        diff1 = targetC1 + 39;
                     }
 
 
-                    if (c >= 12 && c <= 50)
+                    if (targetC3 >= 12 && targetC3 <= 50)
                     {
-                        diff3 = c - 13;
+                        diff3 = targetC3 - 13;
                     }
-                    else if (c >= 0 && c <= 11)
+                    else if (targetC3 >= 0 && targetC3 <= 11)
                     {
-                        diff3 = c + 39;
+                        diff3 = targetC3 + 39;
                     }
 
                     if (diff1 == GlobalValue.noP1 && !GlobalValue.centerHomeP1 || diff1 == GlobalValue.noP2 && !GlobalValue.centerHomeP2 || diff1 == GlobalValue.noP3 && !GlobalValue.centerHomeP3 || diff1 == GlobalValue.noP4 && !GlobalValue.centerHomeP4)
@@ -459,26 +460,26 @@ public class ComputerMove : MonoBehaviour
 
                 else if (GlobalValue.outhomec1 == true && GlobalValue.outhomec2 == false && GlobalValue.outhomec3 == false && GlobalValue.outhomec4 == true)
                 {
-                    a = GlobalValue.noC1 + GlobalValue.diceNo;
-                    d = GlobalValue.noC4 + GlobalValue.diceNo;
+                    targetC1 = GlobalValue.noC1 + GlobalValue.diceNo;
+                    targetC4 = GlobalValue.noC4 + GlobalValue.diceNo;
 
-                    if (a >= 12 && a <= 50)
+                    if (targetC1 >= 12 && targetC1 <= 50)
                     {
-                        diff1 = a - 13;
+                        diff1 = targetC1 - 13;
                     }
-                    else if (a >= 0 && a <= 11)
+                    else if (targetC1 >= 0 && targetC1 <= 11)
                     {
-                        diff1 = a + 39;
+                        diff1 = targetC1 + 39;
                     }
 
 
-                    if (d >= 12 && d <= 50)
+                    if (targetC4 >= 12 && targetC4 <= 50)
                     {
-                        diff4 = d - 13;
+                        diff4 = targetC4 - 13;
                     }
-                    else if (d >= 0 && d <= 11)
+                    else if (targetC4 >= 0 && targetC4 <= 11)
                     {
-                        diff4 = d + 39;
+                        diff4 = targetC4 + 39;
                     }
 
                     if (diff1 == GlobalValue.noP1 && !GlobalValue.centerHomeP1 || diff1 == GlobalValue.noP2 && !GlobalValue.centerHomeP2 || diff1 == GlobalValue.noP3 && !GlobalValue.centerHomeP3 || diff1 == GlobalValue.noP4 && !GlobalValue.centerHomeP4)
@@ -518,28 +519,28 @@ public class ComputerMove : MonoBehaviour
                 else if (GlobalValue.outhomec1 == false && GlobalValue.outhomec2 == true && GlobalValue.outhomec3 == true && GlobalValue.outhomec4 == false)
                 {
                     
-                    b = GlobalValue.noC2 + GlobalValue.diceNo;
-                    c = GlobalValue.noC3 + GlobalValue.diceNo;
+                    targetC2 = GlobalValue.noC2 + GlobalValue.diceNo;
+                    targetC3 = GlobalValue.noC3 + GlobalValue.diceNo;
 
 
                     
-                    if (b >= 12 && b <= 50)
+                    if (targetC2 >= 12 && targetC2 <= 50)
                     {
-                        diff2 = b - 13;
+                        diff2 = targetC2 - 13;
                     }
-                    else if (b >= 0 && b <= 11)
+                    else if (targetC2 >= 0 && targetC2 <= 11)
                     {
-                        diff2 = b + 39;
+                        diff2 = targetC2 + 39;
                     }
 
 
-                    if (c >= 12 && c <= 50)
+                    if (targetC3 >= 12 && targetC3 <= 50)
                     {
-                        diff3 = c - 13;
+                        diff3 = targetC3 - 13;
                     }
-                    else if (c >= 0 && c <= 11)
+                    else if (targetC3 >= 0 && targetC3 <= 11)
                     {
-                        diff3 = c + 39;
+                        diff3 = targetC3 + 39;
                     }
 
                     if (diff2 == GlobalValue.noP1 && !GlobalValue.centerHomeP1 || diff2 == GlobalValue.noP2 && !GlobalValue.centerHomeP2 || diff2 == GlobalValue.noP3 && !GlobalValue.centerHomeP3 || diff2 == GlobalValue.noP4 && !GlobalValue.centerHomeP4)
@@ -581,27 +582,27 @@ public class ComputerMove : MonoBehaviour
                 else if (GlobalValue.outhomec1 == false && GlobalValue.outhomec2 == true && GlobalValue.outhomec3 == false && GlobalValue.outhomec4 == true)
                 {
                     
-                    b = GlobalValue.noC2 + GlobalValue.diceNo;
-                    d = GlobalValue.noC4 + GlobalValue.diceNo;
+                    targetC2 = GlobalValue.noC2 + GlobalValue.diceNo;
+                    targetC4 = GlobalValue.noC4 + GlobalValue.diceNo;
 
 
                     
-                    if (b >= 12 && b <= 50)
+                    if (targetC2 >= 12 && targetC2 <= 50)
                     {
-                        diff2 = b - 13;
+                        diff2 = targetC2 - 13;
                     }
-                    else if (b >= 0 && b <= 11)
+                    else if (targetC2 >= 0 && targetC2 <= 11)
                     {
-                        diff2 = b + 39;
+                        diff2 = targetC2 + 39;
                     }
 
-                    if (d >= 12 && d <= 50)
+                    if (targetC4 >= 12 && targetC4 <= 50)
                     {
-                        diff4 = d - 13;
+                        diff4 = targetC4 - 13;
                     }
-                    else if (d >= 0 && d <= 11)
+                    else if (targetC4 >= 0 && targetC4 <= 11)
                     {
-                        diff4 = d + 39;
+                        diff4 = targetC4 + 39;
                     }
 
                     if (diff2 == GlobalValue.noP1 && !GlobalValue.centerHomeP1 || diff2 == GlobalValue.noP2 && !GlobalValue.centerHomeP2 || diff2 == GlobalValue.noP3 && !GlobalValue.centerHomeP3 || diff2 == GlobalValue.noP4 && !GlobalValue.centerHomeP4)
@@ -643,27 +644,27 @@ public class ComputerMove : MonoBehaviour
                 {
                     
 
-                    c = GlobalValue.noC3 + GlobalValue.diceNo;
-                    d = GlobalValue.noC4 + GlobalValue.diceNo;
+                    targetC3 = GlobalValue.noC3 + GlobalValue.diceNo;
+                    targetC4 = GlobalValue.noC4 + GlobalValue.diceNo;
 
 
                    
-                     if (c >= 12 && c <= 50)
+                     if (targetC3 >= 12 && targetC3 <= 50)
                     {
-                        diff3 = c - 13;
+                        diff3 = targetC3 - 13;
                     }
-                    else if (c >= 0 && c <= 11)
+                    else if (targetC3 >= 0 && targetC3 <= 11)
                     {
-                        diff3 = c + 39;
+                        diff3 = targetC3 + 39;
                     }
 
-                    if (d >= 12 && d <= 50)
+                    if (targetC4 >= 12 && targetC4 <= 50)
                     {
-                        diff4 = d - 13;
+                        diff4 = targetC4 - 13;
                     }
-                    else if (d >= 0 && d <= 11)
+                    else if (targetC4 >= 0 && targetC4 <= 11)
                     {
-                        diff4 = d + 39;
+                        diff4 = targetC4 + 39;
                     }
 
                     if (diff3 == GlobalValue.noP1 && !GlobalValue.centerHomeP1 || diff3 == GlobalValue.noP2 && !GlobalValue.centerHomeP2 || diff3 == GlobalValue.noP3 && !GlobalValue.centerHomeP3 || diff3 == GlobalValue.noP4 && !GlobalValue.centerHomeP4)
@@ -704,36 +705,36 @@ public class ComputerMove : MonoBehaviour
 
                 else if (GlobalValue.outhomec1 == true && GlobalValue.outhomec2 == true && GlobalValue.outhomec3 == true && GlobalValue.outhomec4 == false)
                 {
-                    a = GlobalValue.noC1 + GlobalValue.diceNo;
-                    b = GlobalValue.noC2 + GlobalValue.diceNo;
-                    c = GlobalValue.noC3 + GlobalValue.diceNo;
+                    targetC1 = GlobalValue.noC1 + GlobalValue.diceNo;
+                    targetC2 = GlobalValue.noC2 + GlobalValue.diceNo;
+                    targetC3 = GlobalValue.noC3 + GlobalValue.diceNo;
 
-                    if (a >= 12 && a <= 50)
+                    if (targetC1 >= 12 && targetC1 <= 50)
                     {
-                        diff1 = a - 13;
+                        diff1 = targetC1 - 13;
                     }
-                    else if (a >= 0 && a <= 11)
+                    else if (targetC1 >= 0 && targetC1 <= 11)
                     {
-                        diff1 = a + 39;
-                    }
-
-
-                    if (b >= 12 && b <= 50)
-                    {
-                        diff2 = b - 13;
-                    }
-                    else if (b >= 0 && b <= 11)
-                    {
-                        diff2 = b + 39;
+                        diff1 = targetC1 + 39;
                     }
 
-                    if (c >= 12 && c <= 50)
+
+                    if (targetC2 >= 12 && targetC2 <= 50)
                     {
-                        diff3 = c - 13;
+                        diff2 = targetC2 - 13;
                     }
-                    else if (c >= 0 && c <= 11)
+                    else if (targetC2 >= 0 && targetC2 <= 11)
                     {
-                        diff3 = c + 39;
+                        diff2 = targetC2 + 39;
+                    }
+
+                    if (targetC3 >= 12 && targetC3 <= 50)
+                    {
+                        diff3 = targetC3 - 13;
+                    }
+                    else if (targetC3 >= 0 && targetC3 <= 11)
+                    {
+                        diff3 = targetC3 + 39;
                     }
 
                     if (diff1 == GlobalValue.noP1 && !GlobalValue.centerHomeP1 || diff1 == GlobalValue.noP2 && !GlobalValue.centerHomeP2 || diff1 == GlobalValue.noP3 && !GlobalValue.centerHomeP3 || diff1 == GlobalValue.noP4 && !GlobalValue.centerHomeP4)
@@ -797,36 +798,36 @@ public class ComputerMove : MonoBehaviour
 
                 else if (GlobalValue.outhomec1 == true && GlobalValue.outhomec2 == true && GlobalValue.outhomec3 == false && GlobalValue.outhomec4 == true)
                 {
-                    a = GlobalValue.noC1 + GlobalValue.diceNo;
-                    b = GlobalValue.noC2 + GlobalValue.diceNo;
-                    d = GlobalValue.noC4 + GlobalValue.diceNo;
+                    targetC1 = GlobalValue.noC1 + GlobalValue.diceNo;
+                    targetC2 = GlobalValue.noC2 + GlobalValue.diceNo;
+                    targetC4 = GlobalValue.noC4 + GlobalValue.diceNo;
 
-                    if (a >= 12 && a <= 50)
+                    if (targetC1 >= 12 && targetC1 <= 50)
                     {
-                        diff1 = a - 13;
+                        diff1 = targetC1 - 13;
                     }
-                    else if (a >= 0 && a <= 11)
+                    else if (targetC1 >= 0 && targetC1 <= 11)
                     {
-                        diff1 = a + 39;
-                    }
-
-
-                    if (b >= 12 && b <= 50)
-                    {
-                        diff2 = b - 13;
-                    }
-                    else if (b >= 0 && b <= 11)
-                    {
-                        diff2 = b + 39;
+                        diff1 = targetC1 + 39;
                     }
 
-                    if (d >= 12 && d <= 50)
+
+                    if (targetC2 >= 12 && targetC2 <= 50)
                     {
-                        diff4 = d - 13;
+                        diff2 = targetC2 - 13;
                     }
-                    else if (d >= 0 && d <= 11)
+                    else if (targetC2 >= 0 && targetC2 <= 11)
                     {
-                        diff4 = d + 39;
+                        diff2 = targetC2 + 39;
+                    }
+
+                    if (targetC4 >= 12 && targetC4 <= 50)
+                    {
+                        diff4 = targetC4 - 13;
+                    }
+                    else if (targetC4 >= 0 && targetC4 <= 11)
+                    {
+                        diff4 = targetC4 + 39;
                     }
 
                     if (diff1 == GlobalValue.noP1 && !GlobalValue.centerHomeP1 || diff1 == GlobalValue.noP2 && !GlobalValue.centerHomeP2 || diff1 == GlobalValue.noP3 && !GlobalValue.centerHomeP3 || diff1 == GlobalValue.noP4 && !GlobalValue.centerHomeP4)
@@ -888,36 +889,36 @@ public class ComputerMove : MonoBehaviour
 
                 else if (GlobalValue.outhomec1 == false && GlobalValue.outhomec2 == true && GlobalValue.outhomec3 == true && GlobalValue.outhomec4 == true)
                 {
-                    b = GlobalValue.noC2 + GlobalValue.diceNo;
-                    c = GlobalValue.noC3 + GlobalValue.diceNo;
-                    d = GlobalValue.noC4 + GlobalValue.diceNo;
+                    targetC2 = GlobalValue.noC2 + GlobalValue.diceNo;
+                    targetC3 = GlobalValue.noC3 + GlobalValue.diceNo;
+                    targetC4 = GlobalValue.noC4 + GlobalValue.diceNo;
 
-                    if (b >= 12 && b <= 50)
+                    if (targetC2 >= 12 && targetC2 <= 50)
                     {
-                        diff2 = b - 13;
+                        diff2 = targetC2 - 13;
                     }
-                    else if (b >= 0 && b <= 11)
+                    else if (targetC2 >= 0 && targetC2 <= 11)
                     {
-                        diff2 = b + 39;
-                    }
-
-
-                    if (c >= 12 && c <= 50)
-                    {
-                        diff3 = c - 13;
-                    }
-                    else if (c >= 0 && c <= 11)
-                    {
-                        diff3 = c + 39;
+                        diff2 = targetC2 + 39;
                     }
 
-                    if (d >= 12 && d <= 50)
+
+                    if (targetC3 >= 12 && targetC3 <= 50)
                     {
-                        diff4 = d - 13;
+                        diff3 = targetC3 - 13;
                     }
-                    else if (d >= 0 && d <= 11)
+                    else if (targetC3 >= 0 && targetC3 <= 11)
                     {
-                        diff4 = d + 39;
+                        diff3 = targetC3 + 39;
+                    }
+
+                    if (targetC4 >= 12 && targetC4 <= 50)
+                    {
+                        diff4 = targetC4 - 13;
+                    }
+                    else if (targetC4 >= 0 && targetC4 <= 11)
+                    {
+                        diff4 = targetC4 + 39;
                     }
 
                     if (diff2 == GlobalValue.noP1 && !GlobalValue.centerHomeP1 || diff2 == GlobalValue.noP2 && !GlobalValue.centerHomeP2 || diff2 == GlobalValue.noP3 && !GlobalValue.centerHomeP3 || diff2 == GlobalValue.noP4 && !GlobalValue.centerHomeP4)
@@ -976,36 +977,36 @@ public class ComputerMove : MonoBehaviour
 
                 else if (GlobalValue.outhomec1 == true && GlobalValue.outhomec2 == false && GlobalValue.outhomec3 == true && GlobalValue.outhomec4 == true)
                 {
-                    a = GlobalValue.noC1 + GlobalValue.diceNo;
-                    c = GlobalValue.noC3 + GlobalValue.diceNo;
-                    d = GlobalValue.noC4 + GlobalValue.diceNo;
+                    targetC1 = GlobalValue.noC1 + GlobalValue.diceNo;
+                    targetC3 = GlobalValue.noC3 + GlobalValue.diceNo;
+                    targetC4 = GlobalValue.noC4 + GlobalValue.diceNo;
 
-                    if (a >= 12 && a <= 50)
+                    if (targetC1 >= 12 && targetC1 <= 50)
                     {
-                        diff1 = a - 13;
+                        diff1 = targetC1 - 13;
                     }
-                    else if (a >= 0 && a <= 11)
+                    else if (targetC1 >= 0 && targetC1 <= 11)
                     {
-                        diff1 = a + 39;
-                    }
-
-
-                    if (c >= 12 && c <= 50)
-                    {
-                        diff3 = c - 13;
-                    }
-                    else if (c >= 0 && c <= 11)
-                    {
-                        diff3 = c + 39;
+                        diff1 = targetC1 + 39;
                     }
 
-                    if (d >= 12 && d <= 50)
+
+                    if (targetC3 >= 12 && targetC3 <= 50)
                     {
-                        diff4 = d - 13;
+                        diff3 = targetC3 - 13;
                     }
-                    else if (d >= 0 && d <= 11)
+                    else if (targetC3 >= 0 && targetC3 <= 11)
                     {
-                        diff4 = d + 39;
+                        diff3 = targetC3 + 39;
+                    }
+
+                    if (targetC4 >= 12 && targetC4 <= 50)
+                    {
+                        diff4 = targetC4 - 13;
+                    }
+                    else if (targetC4 >= 0 && targetC4 <= 11)
+                    {
+                        diff4 = targetC4 + 39;
                     }
 
                     if (diff1 == GlobalValue.noP1 && !GlobalValue.centerHomeP1 || diff1 == GlobalValue.noP2 && !GlobalValue.centerHomeP2 || diff1 == GlobalValue.noP3 && !GlobalValue.centerHomeP3 || diff1 == GlobalValue.noP4 && !GlobalValue.centerHomeP4)
@@ -1064,46 +1065,46 @@ public class ComputerMove : MonoBehaviour
 
                 else if (GlobalValue.outhomec1 == true && GlobalValue.outhomec2 == true && GlobalValue.outhomec3 == true && GlobalValue.outhomec4 == true)
                 {
-                    a = GlobalValue.noC1 + GlobalValue.diceNo;
-                    b = GlobalValue.noC2 + GlobalValue.diceNo;
-                    c = GlobalValue.noC3 + GlobalValue.diceNo;
-                    d = GlobalValue.noC4 + GlobalValue.diceNo;
+                    targetC1 = GlobalValue.noC1 + GlobalValue.diceNo;
+                    targetC2 = GlobalValue.noC2 + GlobalValue.diceNo;
+                    targetC3 = GlobalValue.noC3 + GlobalValue.diceNo;
+                    targetC4 = GlobalValue.noC4 + GlobalValue.diceNo;
 
-                    if (a >= 12 && a <= 50)
+                    if (targetC1 >= 12 && targetC1 <= 50)
                     {
-                        diff1 = a - 13;
+                        diff1 = targetC1 - 13;
                     }
-                    else if (a >= 0 && a <= 11)
+                    else if (targetC1 >= 0 && targetC1 <= 11)
                     {
-                        diff1 = a + 39;
-                    }
-
-
-                    if (b >= 12 && b <= 50)
-                    {
-                        diff2 = b - 13;
-                    }
-                    else if (b >= 0 && b <= 11)
-                    {
-                        diff2 = b + 39;
+                        diff1 = targetC1 + 39;
                     }
 
-                    if (c >= 12 && c <= 50)
+
+                    if (targetC2 >= 12 && targetC2 <= 50)
                     {
-                        diff3 = c - 13;
+                        diff2 = targetC2 - 13;
                     }
-                    else if (c >= 0 && c <= 11)
+                    else if (targetC2 >= 0 && targetC2 <= 11)
                     {
-                        diff3 = c + 39;
+                        diff2 = targetC2 + 39;
                     }
 
-                    if (d >= 12 && d <= 50)
+                    if (targetC3 >= 12 && targetC3 <= 50)
                     {
-                        diff4 = d - 13;
+                        diff3 = targetC3 - 13;
                     }
-                    else if (d >= 0 && d <= 11)
+                    else if (targetC3 >= 0 && targetC3 <= 11)
                     {
-                        diff4 = d + 39;
+                        diff3 = targetC3 + 39;
+                    }
+
+                    if (targetC4 >= 12 && targetC4 <= 50)
+                    {
+                        diff4 = targetC4 - 13;
+                    }
+                    else if (targetC4 >= 0 && targetC4 <= 11)
+                    {
+                        diff4 = targetC4 + 39;
                     }
 
 
