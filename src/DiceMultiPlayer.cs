@@ -12,7 +12,7 @@ public class DiceMultiPlayer : MonoBehaviour
     public GameObject LocalMultiPlayerPanel;
     public GameObject StartGameAnim;
     public AudioSource dice_audio;
-    int c;
+    int sixCount;
     GameObject lastDice;
 
     void Start()
@@ -45,8 +45,8 @@ public class DiceMultiPlayer : MonoBehaviour
         // The value stored under MultiPlayerSelection chooses the layout. 2 uses paired dice (blue
         // with red, or yellow with green), while 3 or 4 keep every die pressable and show and hide
         // the side arrows.
-        int value = PlayerPrefs.GetInt("MultiPlayerSelection");
-        if (value == 2)
+        int MultiPlayerValue = PlayerPrefs.GetInt("MultiPlayerSelection");
+        if (MultiPlayerValue == 2)
         {
             if (GlobalValue.BR_Value == true)
             {
@@ -106,7 +106,7 @@ public class DiceMultiPlayer : MonoBehaviour
                 }
             }
         }
-        else if(value == 3 || value == 4)
+        else if(MultiPlayerValue == 3 || MultiPlayerValue == 4)
         {
             // The 2-player pairing may have switched a die off on an earlier frame.
             diceB.GetComponent<Button>().interactable = true;
@@ -161,19 +161,19 @@ public class DiceMultiPlayer : MonoBehaviour
             StartCoroutine(destroyDiceClone());
             // Random.Range with int arguments excludes the upper bound, so the result is 1 to 6.
             GlobalValue.Multiplayer_diceNo = Random.Range(1, 7);
-            // c counts back-to-back sixes of the die that rolled last, so a six from one colour
-            // followed by a six from another starts a new run.
+            // sixCount counts back-to-back sixes of the die that rolled last, so a six from one
+            // colour followed by a six from another starts a new run.
             if (GlobalValue.Multiplayer_diceNo == 6)
-                c = (lastDice == diceY ? c : 0) + 1;
+                sixCount = (lastDice == diceY ? sixCount : 0) + 1;
             else
-                c = 0;
+                sixCount = 0;
             lastDice = diceY;
-            // On the third six in a row (c reaches 3), the die is rolled again and the count is
-            // reset. The reroll can still come up 6.
-            if (c > 2)
+            // On the third six in a row (sixCount reaches 3), the die is rolled again and the count
+            // is reset. The reroll can still come up 6.
+            if (sixCount > 2)
             {
                 GlobalValue.Multiplayer_diceNo = Random.Range(1, 7);
-                c = 0;
+                sixCount = 0;
             }
             // The sprite is set after any reroll, so the face shown always matches the final
             // Multiplayer_diceNo.
@@ -200,14 +200,14 @@ public class DiceMultiPlayer : MonoBehaviour
             StartCoroutine(destroyDiceClone());
             GlobalValue.Multiplayer_diceNo = Random.Range(1, 7);
             if (GlobalValue.Multiplayer_diceNo == 6)
-                c = (lastDice == diceG ? c : 0) + 1;
+                sixCount = (lastDice == diceG ? sixCount : 0) + 1;
             else
-                c = 0;
+                sixCount = 0;
             lastDice = diceG;
-            if (c > 2)
+            if (sixCount > 2)
             {
                 GlobalValue.Multiplayer_diceNo = Random.Range(1, 7);
-                c = 0;
+                sixCount = 0;
             }
             diceG.GetComponent<Image>().sprite = imgs[GlobalValue.Multiplayer_diceNo];
         }
@@ -231,14 +231,14 @@ public class DiceMultiPlayer : MonoBehaviour
             StartCoroutine(destroyDiceClone());
             GlobalValue.Multiplayer_diceNo = Random.Range(1, 7);
             if (GlobalValue.Multiplayer_diceNo == 6)
-                c = (lastDice == diceR ? c : 0) + 1;
+                sixCount = (lastDice == diceR ? sixCount : 0) + 1;
             else
-                c = 0;
+                sixCount = 0;
             lastDice = diceR;
-            if (c > 2)
+            if (sixCount > 2)
             {
                 GlobalValue.Multiplayer_diceNo = Random.Range(1, 7);
-                c = 0;
+                sixCount = 0;
             }
             diceR.GetComponent<Image>().sprite = imgs[GlobalValue.Multiplayer_diceNo];
         }
@@ -262,14 +262,14 @@ public class DiceMultiPlayer : MonoBehaviour
             StartCoroutine(destroyDiceClone());
             GlobalValue.Multiplayer_diceNo = Random.Range(1, 7);
             if (GlobalValue.Multiplayer_diceNo == 6)
-                c = (lastDice == diceB ? c : 0) + 1;
+                sixCount = (lastDice == diceB ? sixCount : 0) + 1;
             else
-                c = 0;
+                sixCount = 0;
             lastDice = diceB;
-            if (c > 2)
+            if (sixCount > 2)
             {
                 GlobalValue.Multiplayer_diceNo = Random.Range(1, 7);
-                c = 0;
+                sixCount = 0;
             }
             diceB.GetComponent<Image>().sprite = imgs[GlobalValue.Multiplayer_diceNo];
         }
