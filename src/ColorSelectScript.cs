@@ -26,24 +26,24 @@ public class ColorSelectScript : MonoBehaviour
 
         // Read every frame; it only turns the matching marker on and never turns others off, which
         // the colour buttons do.
-        int a = PlayerPrefs.GetInt("ColorSelect");
+        int color = PlayerPrefs.GetInt("ColorSelect");
 
-        if(a == 1)
+        if(color == 1)
         {
             selectionB.SetActive(true);
         }
 
-        else if(a == 2)
+        else if(color == 2)
         {
             selectionR.SetActive(true);
         }
 
-        else if(a == 3)
+        else if(color == 3)
         {
             selectionG.SetActive(true);
         }
 
-        else if(a == 4)
+        else if(color == 4)
         {
             selectionY.SetActive(true);
         }

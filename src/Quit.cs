@@ -47,19 +47,19 @@ public class Quit : MonoBehaviour
     public void Yes()
     {
         Admanager.Instance.showvideo();
-        int num;
-        num= PlayerPrefs.GetInt ("Click");
+        int click;
+        click= PlayerPrefs.GetInt ("Click");
         MenuPanel.SetActive(true);
         QuitPanel.SetActive(false);
         // Background music restarts on every quit, whatever the mode.
         bgMusic.Play();
 
-        if (num==1)
+        if (click==1)
         {
             resetVal_VsComp();
             VsCompPanel.SetActive(true);
         }
-        else if(num == 2)
+        else if(click == 2)
         {
             reset_val();
         }
